@@ -1,0 +1,29 @@
+namespace RalneNix
+{
+    /// <summary>
+    /// Analog player with no track events; Play and Stop are empty, so playing it reports nothing.
+    /// </summary>
+    class CassettePlayer : MusicPlayer
+    {
+        //Å¸ÀÔ
+        private const string c_playerType = "Cassette Player";
+
+
+        public CassettePlayer() : base() { }
+        public CassettePlayer(MusicAlbum musicAlbum) : base(musicAlbum) { }
+
+        public override string GetPlayerType()
+        {
+            return c_playerType;
+        }
+
+        public override void Play()
+        {
+        }
+
+        public override void Stop()
+        {
+        }
+
+    }
+}
