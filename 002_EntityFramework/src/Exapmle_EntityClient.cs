@@ -1,7 +1,7 @@
 namespace EntityFramework
 {
 	using System;
-	using System.Data.EntityClient;
+	using System.Data.Entity.Core.EntityClient;
 
 	/// <summary>
 	/// This sample reads rows through Entity SQL and data readers instead of materialized entities.

@@ -9,6 +9,8 @@ namespace EntityFramework
 	partial class Exapmle_LINQtoEntities
 	{
 		// database context
+		private ReceiptModelContainer m_container;
+
         public Exapmle_LINQtoEntities()
 		{
             // One context is created per instance and shared by Select, Insert, Update and Delete,

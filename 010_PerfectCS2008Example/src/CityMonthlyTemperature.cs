@@ -1,4 +1,5 @@
 using System.Data.Linq.Mapping;
+using RalneNix;
 
 namespace PerfectCS2008.Example
 {

@@ -1,4 +1,4 @@
-using PerfectCS2008.ExampleLibrary;
+using RalneNix;
 
 namespace PerfectCS2008.Example
 {

@@ -1,4 +1,5 @@
 using System;
+using RalneNix;
 
 
 namespace PerfectCS2008.Example
