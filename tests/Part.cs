@@ -27,14 +27,19 @@ namespace Tests
         /// <summary>Runs NNN_Name/bin/Debug/NNN_Name.exe under mono with stdin closed.</summary>
         public static string Run(string part, string arguments = "")
         {
-            var start = new ProcessStartInfo("mono", Path.Combine(Root, part, "bin", "Debug", part + ".exe") + " " + arguments)
+            return Mono(Path.Combine(Root, part, "bin", "Debug", part + ".exe"), arguments);
+        }
+
+        public static string Mono(string exe, string arguments)
+        {
+            var start = new ProcessStartInfo("mono", exe + " " + arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
                 StandardOutputEncoding = Encoding.UTF8,
-                WorkingDirectory = Path.Combine(Root, part),
+                WorkingDirectory = Root,
             };
             start.EnvironmentVariables["LANG"] = "C.UTF-8";
             using (var process = Process.Start(start))
