@@ -60,13 +60,14 @@ namespace EntityFramework
 
 				// With SequentialAccess, columns must be read in increasing order, so reading
 				// Amount before Title, for example, would fail.
-				var receipt_details_esql = "select value receiptDetail,"
-						+ "navigate("
-						+ "receiptDetail, ReceiptModel.ReceiptReceiptDetail, Receipt, ReceiptDetail)"
-						+ "from ReceiptModelContainer.ReceiptDetails as receiptDetail";
+				var receipt_details_esql = "select value receiptDetail"
+						+ " from ReceiptModelContainer.ReceiptDetails as receiptDetail"
+						+ " where navigate("
+						+ "receiptDetail, ReceiptModel.ReceiptReceiptDetail, Receipt, ReceiptDetail).ID = @receiptId";
 
 			// Command 生成
 			var receipt_details_command = new EntityCommand(receipt_details_esql, this.m_entityConnection);
+			receipt_details_command.Parameters.AddWithValue("receiptId", receipt_id);
 
 			// 複数行でキーに順次アクセス
 			var receipt_details_data_reader = receipt_details_command.ExecuteReader(
