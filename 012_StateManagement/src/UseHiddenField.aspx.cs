@@ -15,10 +15,11 @@ namespace StateManagement
             Label1.Text = HttpUtility.HtmlEncode(str);
         }
 
-        protected void Page_Load(object sender, EventArgs e)
+        protected void Page_PreRender(object sender, EventArgs e)
         {
-            // Runs on every request, including the postback from btnGetHidden, so the value read
-            // in the click handler is the one posted back, not this new one.
+            // Runs on every request after the click handlers, including the postback from
+            // btnGetHidden, so the value read in the click handler is the one posted back, not
+            // this new one.
             HiddenField1.Value = DateTime.Now.ToString() + " テストデータ";
         }
     }
