@@ -44,10 +44,11 @@ sealed class Channel
     public Message Read()
     {
         var payload = new MemoryStream();
-        byte type, status;
+        byte type, status = 0;
+        byte[] header;
         do
         {
-            var header = ReadExactly(input, 8);
+            header = ReadExactly(input, 8);
             if (header == null) return null;
             if (header[0] == 0x53 && payload.Length == 0)
             {
@@ -55,10 +56,10 @@ sealed class Channel
                 return null;
             }
             type = header[0];
-            status = header[1];
+            status |= header[1];
             payload.Write(ReadExactly(input, (header[2] << 8 | header[3]) - 8) ?? Array.Empty<byte>());
         }
-        while ((status & 1) == 0);
+        while ((header[1] & 1) == 0);
         return new Message(type, status, payload.ToArray());
     }
 
