@@ -46,9 +46,15 @@ namespace Tests
             return page;
         }
 
-        public static string Attribute(string tag, string name)
+        static string Attribute(string tag, string name)
         {
             return WebUtility.HtmlDecode(Regex.Match(tag, name + "=\"([^\"]*)\"").Groups[1].Value);
+        }
+
+        /// <summary>The value attribute of the element with this id.</summary>
+        public string Value(string id)
+        {
+            return Attribute(Element(id), "value");
         }
 
         /// <summary>The element with this id, e.g. &lt;span id="x" ...&gt;text&lt;/span&gt;.</summary>
@@ -123,16 +129,15 @@ namespace Tests
         {
             var browser = new Browser();
             browser.Get("012/UseHiddenField.aspx");
-            var first = Browser.Attribute(browser.Element("HiddenField1"), "value");
-            Assert.EndsWith(" テストデータ", first);
+            Assert.EndsWith(" テストデータ", browser.Value("HiddenField1"));
             browser.Post("HiddenField1", "<b>x</b>", "btnGetHidden", "表示");
             Assert.Equal("<span id=\"Label1\">&lt;b&gt;x&lt;/b&gt;</span>", browser.Element("Label1"));
-            Assert.EndsWith(" テストデータ", Browser.Attribute(browser.Element("HiddenField1"), "value"));
+            Assert.EndsWith(" テストデータ", browser.Value("HiddenField1"));
         }
 
         static string ViewState(Browser browser)
         {
-            return Encoding.UTF8.GetString(Convert.FromBase64String(Browser.Attribute(browser.Element("__VIEWSTATE"), "value")));
+            return Encoding.UTF8.GetString(Convert.FromBase64String(browser.Value("__VIEWSTATE")));
         }
 
         [Fact]
@@ -142,9 +147,10 @@ namespace Tests
             browser.Get("012/UseViewState.aspx");
             Assert.DoesNotContain("きらきらひかる", ViewState(browser));
             browser.Post("btnSetViewState", "ビューステートに保存");
-            Assert.Contains("きらきらひかる", ViewState(browser));
-            Assert.Contains("StateManagement.ProductInfo", ViewState(browser));
-            Assert.Contains("テスト製品", ViewState(browser));
+            var saved = ViewState(browser);
+            Assert.Contains("きらきらひかる", saved);
+            Assert.Contains("StateManagement.ProductInfo", saved);
+            Assert.Contains("テスト製品", saved);
         }
 
         [Fact]
@@ -152,10 +158,10 @@ namespace Tests
         {
             var browser = new Browser();
             browser.Get("012/UseControlState.aspx");
-            var saved = Browser.Attribute(browser.Element("__VIEWSTATE"), "value");
+            var saved = browser.Value("__VIEWSTATE");
             Assert.NotEqual("", saved);
             browser.Post("btnPostBack", "ポストバック");
-            Assert.Equal(saved, Browser.Attribute(browser.Element("__VIEWSTATE"), "value"));
+            Assert.Equal(saved, browser.Value("__VIEWSTATE"));
         }
     }
 }

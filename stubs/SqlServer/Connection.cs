@@ -206,15 +206,16 @@ sealed class Connection
     {
         var message = e.Message;
         var detail = message.Substring(message.IndexOf(':') + 1).Trim().TrimEnd('.', '\'').Trim();
+        var subject = detail.Substring(detail.IndexOf(':') + 1).Trim();
         if (message.Contains("UNIQUE constraint failed"))
         {
-            var table = detail.Substring(detail.IndexOf(':') + 1).Trim().Split('.')[0];
+            var table = subject.Split('.')[0];
             return (2627, $"Violation of PRIMARY KEY constraint 'PK_{table}'. Cannot insert duplicate key in object '{table}'.");
         }
         if (message.Contains("no such table"))
-            return (208, $"Invalid object name '{detail.Substring(detail.IndexOf(':') + 1).Trim()}'.");
+            return (208, $"Invalid object name '{subject}'.");
         if (message.Contains("no such column"))
-            return (207, $"Invalid column name '{detail.Substring(detail.IndexOf(':') + 1).Trim()}'.");
+            return (207, $"Invalid column name '{subject}'.");
         return (50000, detail);
     }
 
