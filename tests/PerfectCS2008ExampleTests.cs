@@ -83,6 +83,12 @@ namespace Tests
             var started = "MusicPlayer.MusicStarted[0] = [A Hard Day's Night, The Beatles]\nMusicPlayer.MusicStarted[1] = [And I Love Her, The Beatles]\n" +
                 "MusicPlayer.MusicStarted[2] = [Can't Buy Me Love, The Beatles]\n";
             Assert.Equal(started + started, Part.Capture(players.Play));
+            var help = new MusicAlbum("Help!", "The Beatles", new[] {
+                new Music("Yesterday", "The Beatles", MusicGenreEnum.Rock, 2.05),
+                new Music("Help!", "The Beatles", MusicGenreEnum.Rock, 2.18) });
+            Assert.Equal("MusicAlbum.CheckMusic[0] = [Yesterday, The Beatles]\nMusicAlbum.CheckMusic[1] = [Help!, The Beatles]\n" +
+                "MusicAlbum.PalyingTime = [4分23秒]\nMusicAlbum.ReportMusic = [Yesterday(The Beatles)2分5秒]\n",
+                Part.Capture(() => new Program_MusicAlbum().ReportMusicAlbum(help)));
         }
 
         [Fact]

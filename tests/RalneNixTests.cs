@@ -91,6 +91,10 @@ namespace Tests
             Assert.Equal(4, album.Musics.Length);
             Assert.True(album.IsMusicContained("Tell Me Why"));
             Assert.Equal("9分23秒", album.PlayingTime);
+            var yesterday = new Music("Yesterday", "The Beatles", MusicGenreEnum.Rock, 2.05);
+            Assert.Equal("Yesterday(The Beatles)2分5秒", yesterday.ReportMusic());
+            album.AddMusic(yesterday);
+            Assert.Equal("11分28秒", album.PlayingTime);
         }
     }
 }

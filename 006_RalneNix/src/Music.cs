@@ -69,9 +69,8 @@ namespace RalneNix
         public int PlayingSeconds
         {
             get {
-                // Scaling by 100 and truncating keeps two digits of seconds; a value like 2.29 can
-                // land just below 229 in floating point and truncate to 228.
-                int playingTime = (int)(PlayingTime * 100);
+                // Scaling by 100 and rounding keeps two digits of seconds.
+                int playingTime = (int)System.Math.Round(PlayingTime * 100);
                 // 2.33 gives 233, so 2 * 60 + 33 = 153 seconds; fraction digits of 60 or more are
                 // not carried over.
                 int result = (playingTime / 100) * c_minuteSeconds + playingTime % 100;
