@@ -72,6 +72,7 @@ namespace Tests
         [Fact]
         public void SkipMusicPlaysOnFromTheSkippedIndex()
         {
+            Assert.Equal("", Part.Capture(() => new MP3Player(Album()).Play()));
             var player = new CDPlayer(Album());
             player.MusicStartedEvent += (index, music) => System.Console.WriteLine(index + " " + music.Title);
             Assert.Equal("2 Can't Buy Me Love\n", Part.Capture(() => player.SkipMusic(2)));

@@ -71,11 +71,13 @@ namespace RalneNix
             {
                 Music music = this.MusicAlbum[musicIndex];
 
-                // GetInvocationList on a null event throws, so at least one handler must be
-                // subscribed before Play is called.
-                foreach (MusicStartedDelegate musicStartedDelegate in MusicStartedEvent.GetInvocationList())
+                // With no handler subscribed the event is null and no event is raised.
+                if (MusicStartedEvent != null)
                 {
-                    musicStartedDelegate(musicIndex, music);
+                    foreach (MusicStartedDelegate musicStartedDelegate in MusicStartedEvent.GetInvocationList())
+                    {
+                        musicStartedDelegate(musicIndex, music);
+                    }
                 }
 
 

@@ -197,14 +197,16 @@ namespace Fundamental
             // オブジェクトの作成
             using (SqlConnection sqlConnection = new SqlConnection ( connectionString ))
             {
-                SqlCommand sqlCommand = new SqlCommand ("INSERT INTO Production.Culture (CultureID, Name, ModifiedDate) VALUES (@CultureID, @Name, GETDATE())", sqlConnection);
+                SqlCommand sqlCommand = new SqlCommand ("INSERT INTO Production.Culture (CultureID, Name, ModifiedDate) VALUES (@CultureID, @Name, @ModifiedDate)", sqlConnection);
 
                 // No size is given, so the parameter size comes from the assigned value's length.
                 sqlCommand.Parameters.Add ( "@CultureID" , SqlDbType.NChar );
                 sqlCommand.Parameters.Add ( "@Name" , SqlDbType.NVarChar );
+                sqlCommand.Parameters.Add ( "@ModifiedDate" , SqlDbType.DateTime );
 
                 sqlCommand.Parameters[ "@CultureID" ].Value = cultureID;
                 sqlCommand.Parameters[ "@Name" ].Value = name;
+                sqlCommand.Parameters[ "@ModifiedDate" ].Value = modifiedDate;
 
                 // 接続を開く
                 sqlConnection.Open ();

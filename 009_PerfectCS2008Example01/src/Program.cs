@@ -34,29 +34,31 @@ namespace PerfectCS_2008_Example01
         public void SelectAdoNet()
         {
             string strConnectionString = @"Server=localhost;User ID=sa;Password=<password>;Database=KnCustomerView;";
-            SqlConnection conn = new SqlConnection(strConnectionString);
+            using (SqlConnection conn = new SqlConnection(strConnectionString))
+            {
 
-            conn.Open();
+                conn.Open();
 
 
-            string strTableName = "KnCustomerView_Products";
-            DataTable table = new DataTable(strTableName);
+                string strTableName = "KnCustomerView_Products";
+                DataTable table = new DataTable(strTableName);
 
-            // Builds "select KnCustomerView_Products.* from KnCustomerView_Products".
-            string strExecute = "select " + strTableName + ".*";
-            strExecute += " from " + strTableName;
+                // Builds "select KnCustomerView_Products.* from KnCustomerView_Products".
+                string strExecute = "select " + strTableName + ".*";
+                strExecute += " from " + strTableName;
 
-            SqlCommand command = new SqlCommand();
-            command.Connection = conn;
-            command.CommandType = CommandType.Text;
-            command.CommandText = strExecute;
+                SqlCommand command = new SqlCommand();
+                command.Connection = conn;
+                command.CommandType = CommandType.Text;
+                command.CommandText = strExecute;
 
-            SqlDataAdapter adt = new SqlDataAdapter();
+                SqlDataAdapter adt = new SqlDataAdapter();
 
-            adt.SelectCommand = command;
+                adt.SelectCommand = command;
 
-            // Fill loads every row into table and creates its columns from the result schema.
-            adt.Fill(table);
+                // Fill loads every row into table and creates its columns from the result schema.
+                adt.Fill(table);
+            }
         }
     }
 

@@ -34,7 +34,7 @@ namespace PerfectCS2008.Example
             // This connection names a different database from the other two samples.
             string connection = "Server=localhost;User ID=sa;Password=your_password;Database=PerfectCS2008;";
             m_sqlConnection = new SqlConnection(connection);
-            // The connection stays open for the life of the object and is never closed here.
+            // The connection is open only for the fill below.
             m_sqlConnection.Open();
 
             // データセット
@@ -57,6 +57,8 @@ namespace PerfectCS2008.Example
                 // by the same name.
                 sqlDataAdapter.Fill(m_dataSet, c_tableName);
             }
+
+            m_sqlConnection.Close();
         }
 
         /// <summary>
