@@ -48,13 +48,13 @@ namespace PerfectCS2008.Example
         static void Main(string[] args)
         {
             // Exapmle_LINQtoSQLクラスのオブジェクト
-            Exapmle_LINQtoSQL lambda = new Exapmle_LINQtoSQL();
+            Exapmle_LINQtoSQL exapmle_LINQtoSQL = new Exapmle_LINQtoSQL();
 
             // 都市名による月別気温情報リストの探索：クエリー構文
-            double height = 25.0;
+            double borderTemp = 25.0;
             // Main runs only this query; the city name must match the CityName stored in the data
             // for any rows to come back.
-            lambda.Select(c_cityName_Rome, height);
+            exapmle_LINQtoSQL.Select(c_cityName_Rome, borderTemp);
 
             // Waits for Enter so the console window stays open to show the output.
             Console.ReadLine();
