@@ -6,10 +6,10 @@ namespace PerfectCS2008.Example
     {
         public static void Test1()
         {
-            // Despite the variable name, this literal holds ordinary half-width digits, which
-            // JapaneseNumber turns into full-width ones.
-            string zenkakuNumber = "0312345678";
-            string japaneseNumber = Example_ExtensionMethod.JapaneseNumber(zenkakuNumber);
+            // This literal holds ordinary half-width digits, which JapaneseNumber turns into
+            // full-width ones.
+            string hankakuNumber = "0312345678";
+            string japaneseNumber = Example_ExtensionMethod.JapaneseNumber(hankakuNumber);
             Console.WriteLine("JapaneseNumber：" + japaneseNumber);
             // The second argument 123 is accepted by AsciiNumber but never read.
             Console.WriteLine("AsciiNumber：" + Example_ExtensionMethod.AsciiNumber(japaneseNumber, 123));
@@ -44,12 +44,11 @@ namespace PerfectCS2008.Example
             foreach (var chara in text)
             {
                 char asciiNumber = chara;
-                int x = chara;
                 // Only '0' through '9' (0x30–0x39) are shifted; every other character is copied
                 // unchanged. The offset maps each digit onto the full-width block starting at
                 // 0xFF10, so '3' (0x33) becomes 0xFF13.
-                if (x >= 0x30 && x <= 0x39)
-                    asciiNumber = (char)((int)chara - 0x30 + 0xFF10);
+                if (chara >= 0x30 && chara <= 0x39)
+                    asciiNumber = (char)(chara - 0x30 + 0xFF10);
                 aft_text += asciiNumber;
             }
             return aft_text;
