@@ -67,9 +67,9 @@ namespace PerfectCS2008.Example
             get
             {
                 // 3.45 gives 345, so 3*60+45 = 225 seconds.
-                int dummyPlayingTime = (int)System.Math.Round(PlayingTime * 100); // 分.秒 形式の演奏時間を整数化する
+                int playingTime = (int)System.Math.Round(PlayingTime * 100); // 分.秒 形式の演奏時間を整数化する
                 // No check is made that the seconds part stays under 60.
-                int playingSeconds = dummyPlayingTime / 100 * c_minuteSeconds + dummyPlayingTime % 100;
+                int playingSeconds = playingTime / 100 * c_minuteSeconds + playingTime % 100;
                 return playingSeconds;
             }
         }
