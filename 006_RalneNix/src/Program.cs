@@ -20,7 +20,7 @@ namespace RalneNix
                 );
 
             Program_MusicAlbum program_MusicAlbum = new Program_MusicAlbum();
-            // The album check stops at the first track, whose title contains "Time".
+            // No title contains "Time", so the album check visits every track.
             program_MusicAlbum.ReportMusicAlbum(musicAlbum);
 
             Program_MusicPlayer program_MusicPlayer = new Program_MusicPlayer(musicAlbum);

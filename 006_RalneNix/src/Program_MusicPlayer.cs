@@ -19,8 +19,7 @@ namespace RalneNix
             };
 
 
-            // Subscribing here is required: DigitalPlayer.Play throws when its event has no
-            // handlers.
+            // Only the digital players have the start event, so only they are subscribed here.
             foreach (MusicPlayer musicPlayer in m_musicPlayers)
             {
                 DigitalPlayer digitalPlayer = musicPlayer as DigitalPlayer;
